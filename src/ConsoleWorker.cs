@@ -1,0 +1,54 @@
+using System;
+using System.Linq;
+using System.Diagnostics;
+
+namespace DRAMEZA.Todo
+{
+    public class ConsoleWorker
+    {
+        /// <summary>
+        /// Notifies the parent when a response is received from the executed console window.
+        /// </summary>
+        public event EventHandler DataReceived;
+
+        /// <summary>
+        /// Executes a command whether it's an application or a command-line utility.
+        /// </summary>
+        public void Execute(object str)
+        {
+            string strFiles = str.ToString();
+
+            if (!string.IsNullOrEmpty(strFiles))
+            {
+                string[] arrFiles = strFiles.Split(' ');
+
+                if (arrFiles.Length > 0)
+                {
+                    ProcessStartInfo psi = new ProcessStartInfo(arrFiles[0]);
+
+                    if (arrFiles.Length > 1)
+                        psi.Arguments = String.Join(" ", arrFiles.Skip(1).ToArray());
+
+                    Process.Start(psi);
+                }
+            }
+            else
+                throw new ArgumentException("Execute must contain a valid application to execute.");
+        }
+        /// <summary>
+        /// Fires when output data is received from executing the command-line utility.
+        /// </summary>
+        protected void procCommand_OutputDataReceived(object sender, DataReceivedEventArgs e)
+        {
+            OnDataReceived(e);
+        }
+        /// <summary>
+        /// Notifies the parent that output data was received.
+        /// </summary>
+        protected void OnDataReceived(DataReceivedEventArgs e)
+        {
+            if (DataReceived != null)
+                DataReceived(this, e);
+        }
+    }
+}
