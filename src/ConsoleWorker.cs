@@ -29,7 +29,14 @@ namespace DRAMEZA.Todo
                     if (arrFiles.Length > 1)
                         psi.Arguments = String.Join(" ", arrFiles.Skip(1).ToArray());
 
-                    Process.Start(psi);
+                    psi.UseShellExecute = false;
+                    psi.RedirectStandardOutput = true;
+
+                    Process procCommand = new Process();
+                    procCommand.StartInfo = psi;
+                    procCommand.OutputDataReceived += procCommand_OutputDataReceived;
+                    procCommand.Start();
+                    procCommand.BeginOutputReadLine();
                 }
             }
             else
