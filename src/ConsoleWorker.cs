@@ -20,7 +20,7 @@ namespace DRAMEZA.Todo
 
             if (!string.IsNullOrEmpty(strFiles))
             {
-                string[] arrFiles = strFiles.Split(' ');
+                string[] arrFiles = strFiles.StartsWith("\"") ? strFiles.Substring(1).Split(new[] { '"' }, 2) : strFiles.Split(' ');
 
                 if (arrFiles.Length > 0)
                 {

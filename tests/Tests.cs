@@ -39,6 +39,13 @@ namespace DRAMEZA.Todo
             Assert.Equal("hello world", line);
             Assert.True(lines.TryTake(out line, 10000));
             Assert.Null(line);
+
+            string dir = Path.Combine(Path.GetTempPath(), "a b");
+            Directory.CreateDirectory(dir);
+            File.Copy("/bin/echo", Path.Combine(dir, "echo"), true);
+            worker.Execute("\"" + Path.Combine(dir, "echo") + "\" hi");
+            Assert.True(lines.TryTake(out line, 10000));
+            Assert.Equal("hi", line);
         }
     }
 }
