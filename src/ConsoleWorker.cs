@@ -16,18 +16,18 @@ namespace DRAMEZA.Todo
         /// </summary>
         public void Execute(object str)
         {
-            string strFiles = str.ToString();
+            string strCommand = str.ToString();
 
-            if (!string.IsNullOrEmpty(strFiles))
+            if (!string.IsNullOrEmpty(strCommand))
             {
-                string[] arrFiles = strFiles.StartsWith("\"") ? strFiles.Substring(1).Split(new[] { '"' }, 2) : strFiles.Split(' ');
+                string[] arrCommand = strCommand.StartsWith("\"") ? strCommand.Substring(1).Split(new[] { '"' }, 2) : strCommand.Split(' ');
 
-                if (arrFiles.Length > 0)
+                if (arrCommand.Length > 0)
                 {
-                    ProcessStartInfo psi = new ProcessStartInfo(arrFiles[0]);
+                    ProcessStartInfo psi = new ProcessStartInfo(arrCommand[0]);
 
-                    if (arrFiles.Length > 1)
-                        psi.Arguments = String.Join(" ", arrFiles.Skip(1).ToArray());
+                    if (arrCommand.Length > 1)
+                        psi.Arguments = String.Join(" ", arrCommand.Skip(1).ToArray());
 
                     psi.UseShellExecute = false;
                     psi.RedirectStandardOutput = true;
