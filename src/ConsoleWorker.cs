@@ -27,7 +27,7 @@ namespace DRAMEZA.Todo
                     ProcessStartInfo psi = new ProcessStartInfo(arrCommand[0]);
 
                     if (arrCommand.Length > 1)
-                        psi.Arguments = String.Join(" ", arrCommand.Skip(1).ToArray());
+                        psi.Arguments = String.Join(" ", arrCommand.Skip(1));
 
                     psi.UseShellExecute = false;
                     psi.RedirectStandardOutput = true;
